@@ -28,8 +28,8 @@ namespace torneTec.Common.MessageHandler.Filter
         /// <returns>True, if message has the min {Error} or passed the filter.</returns>
         public bool ExecuteFilter(CultureInfo language, IMessage message)
         {
-            // MessageAll passes every message before severity is examined.
-            if (this.filterCreateMode == MessageCreateMode.MessageAll)
+            // Verbose passes every message before severity is examined.
+            if (this.filterCreateMode == MessageCreateMode.Verbose)
             {
                 return true;
             }
@@ -51,7 +51,7 @@ namespace torneTec.Common.MessageHandler.Filter
             case Severity.Question:
                 filterPass = (this.filterCreateMode == MessageCreateMode.ErrorWarningMessage);
                 break;
-            // Any other severity fails under every mode except MessageAll.
+            // Any other severity fails under every mode except Verbose.
             default:
                 break;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Diagnostics.Contracts;
 using System.Globalization;
-using torneTec.Common.MessageHandler.DB;
 
 namespace torneTec.Common.MessageHandler.Storage {
 	/// <summary>

@@ -19,7 +19,7 @@ namespace torneTec.Common.MessageHandler.Storage
 		{
 			// Uses the configured reference weight, so every proxy built through this overload
 			// shares the same weight.
-			return Create(id, code, timeStamp, Configuration.MessageServiceConfiguration.MessageRefWeight);
+			return Create(id, code, timeStamp, MessageServiceConfiguration.MessageRefWeight);
 		}
 
 		/// <summary>
