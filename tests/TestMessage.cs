@@ -36,7 +36,7 @@ namespace torneTec.Common.MessageHandler.Tests
             return new TestMessage(MessageDataFactory.Create(code, items, "Module", "Product", null, false, false, tag), template);
         }
 
-        public event EventHandler<MessageEventArgs> NewSubMessage;
+        public event EventHandler<MessageEventArgs> NewSubMessage { add { } remove { } }
 
         public IMessage Parent { get; set; }
 
@@ -82,10 +82,6 @@ namespace torneTec.Common.MessageHandler.Tests
         public void AddChildMessage(IMessage message)
         {
             this.children.Add(message);
-            if (this.NewSubMessage != null)
-            {
-                this.NewSubMessage(this, new MessageEventArgs(message));
-            }
         }
 
         public void RemoveChildMessage(IMessage message)
