@@ -32,7 +32,7 @@ namespace torneTec.Common.MessageHandler {
 		/// instance.</param>
 		public ComMessageDataTag(IMessageDataTag tag) {
 			// Tag may be null. Data and Identifier then return null and Guid.Empty, and CompareTo
-			// returns -1.
+			// returns -1, or 0 against another wrapper without a tag.
 			this.tag = tag;
 		}
 
@@ -101,10 +101,11 @@ namespace torneTec.Common.MessageHandler {
 		/// <param name="obj">An object to compare to this instance.</param>
 		/// <returns>A number indicating the sort order (less, equal, greater)</returns>
 		int IComparable.CompareTo(object obj) {
-			// An unset tag sorts before everything. Otherwise the wrapped tag's comparison rules
-			// apply.
+			// An unset tag sorts before everything but another unset wrapper, itself included.
+			// Otherwise the wrapped tag's comparison rules apply.
 			if (tag == null) {
-				return -1;
+				ComMessageDataTag other = obj as ComMessageDataTag;
+				return other != null && other.tag == null ? 0 : -1;
 			}
 			return tag.CompareTo(obj);
 		}

@@ -54,8 +54,8 @@ namespace torneTec.Common.MessageHandler {
 			: base(enabled, name, filter) {
 			this.path = path;
 			// Only a constructor path gets its directory created; the LogPath setter creates
-			// nothing. A bare file name with no directory part makes CreateDirectory throw.
-			if (path != null) {
+			// nothing. A bare file name has no directory part to create.
+			if (path != null && !String.IsNullOrEmpty(Path.GetDirectoryName(path))) {
 				Directory.CreateDirectory(Path.GetDirectoryName(path));
 			}
 		}

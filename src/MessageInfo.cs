@@ -37,9 +37,10 @@ namespace torneTec.Common.MessageHandler {
 			id = message.Id;
 			this.parent = parent;
 			messageData = MessageDTOAssembler.CreateMessageDataInfo(message);
-			// The text is stored with link parameters preserved. GetMessageText substitutes the
-			// parameters into this stored text on every call.
+			// The texts are stored already substituted, with and without link parameters preserved;
+			// GetMessageText returns them as they are.
 			text = message.GetMessageText(language, true);
+			textWithoutLinks = message.GetMessageText(language, false);
 			this.language = language;
 			proxy = message;
 		}
@@ -57,6 +58,9 @@ namespace torneTec.Common.MessageHandler {
 		}
 
 		public String GetMessageText(Boolean preserveLinkParameter) {
+			if (textWithoutLinks != null) {
+				return preserveLinkParameter ? text : textWithoutLinks;
+			}
 			return MessageHelper.ReplaceParameterPlaceholder(text, messageData.Parameter, language, preserveLinkParameter);
 		}
 
@@ -132,6 +136,7 @@ namespace torneTec.Common.MessageHandler {
 		private readonly Guid id;
 		private IMessageDataInfo messageData;
 		private readonly String text;
+		private readonly String textWithoutLinks;
 		private IProxyMessageInfo parent;
 		[NonSerialized]
 		private IMessage parentProxy;

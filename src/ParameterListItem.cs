@@ -110,9 +110,7 @@ namespace torneTec.Common.MessageHandler
 				return false;
 			}
 
-			// Equality is decided by hash codes, so two different items whose hashes happen to
-			// collide compare equal.
-			return GetHashCode() == other.GetHashCode();
+			return object.Equals(this.paramValue, other.paramValue) && this.linkInfo == other.linkInfo;
 		}
 
 		/// <summary>

@@ -66,6 +66,20 @@ namespace torneTec.Common.MessageHandler.Tests
             Assert.Equal(3, settings.NotMarked);
         }
 
+        [Fact]
+        public void AnUnknownEnumNameFailsAloneAndLaterMembersStillFill()
+        {
+            string path = WriteConfig("<add key=\"Mode\" value=\"nonsense\" /><add key=\"Ratio\" value=\"1.5\" />");
+            var settings = new Settings();
+
+            ConfigLoadingResult result = ConfigLoader.LoadMappedAppConfig(settings, path, new CultureInfo("en-US"));
+            File.Delete(path);
+
+            Assert.False(result.AllSet);
+            Assert.Equal(1.5, settings.Ratio);
+            Assert.Equal(7, settings.Missing);
+        }
+
         public class CountOnly
         {
             [ConfigElement]

@@ -30,6 +30,28 @@ namespace torneTec.Common.MessageHandler.Tests
         }
 
         [Fact]
+        public void AutomationCreateKeepsTheCallersThreadStackAndProcess()
+        {
+            var time = new DateTime(2026, 12, 14, 10, 0, 0);
+
+            IMessageDataStorage storage = MessageDataFactory.Create(Code, null, "Module", "Product", 3, time, 2, 4242, null, false, false);
+
+            Assert.Equal(3, storage.Data.ThreadId);
+            Assert.Equal(time, storage.Data.TimeStamp);
+            Assert.Equal(2, storage.Data.StackId);
+            Assert.Equal(4242, storage.Data.ProcessId);
+        }
+
+        [Theory]
+        [InlineData(0, null, null, null, false)]
+        [InlineData("a", "a", "b", "b", false)]
+        [InlineData("a", "l", "a", "l", true)]
+        public void ParameterItemsAreEqualByValueAndLinkInfo(object value, string linkInfo, object otherValue, string otherLinkInfo, bool equal)
+        {
+            Assert.Equal(equal, new ParameterListItem(value, linkInfo) == new ParameterListItem(otherValue, otherLinkInfo));
+        }
+
+        [Fact]
         public void CreateRawKeepsTextAndLanguage()
         {
             var language = new CultureInfo("de-DE");

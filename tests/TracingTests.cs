@@ -51,6 +51,19 @@ namespace torneTec.Common.MessageHandler.Tests
         }
 
         [Fact]
+        public void LoggerTakesABareFileName()
+        {
+            string path = Guid.NewGuid() + ".log";
+            var logger = new CustomTraceLogger(path, false, "Svc");
+
+            logger.LogTraceMessage("first");
+
+            string text = File.ReadAllText(path);
+            File.Delete(path);
+            Assert.EndsWith(": first" + Environment.NewLine, text);
+        }
+
+        [Fact]
         public void EnabledLoggerWritesTheWholeException()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "trace.log");

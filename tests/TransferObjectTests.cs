@@ -1,6 +1,7 @@
 namespace torneTec.Common.MessageHandler.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.Globalization;
     using System.IO;
     using System.Runtime.Serialization.Formatters.Binary;
@@ -53,6 +54,17 @@ namespace torneTec.Common.MessageHandler.Tests
 
             Assert.Equal("1234,5 see Manual", info.GetMessageText(false));
             Assert.Equal("1234,5 see ¡2:Manual¡", info.GetMessageText(true));
+        }
+
+        [Fact]
+        public void MessageInfoFromALiveMessageSubstitutesOnce()
+        {
+            var message = TestMessage.Create(Severity.Info, "%1 see %2", null, "5%2", new ParameterListItem("Manual", "help://manual"));
+
+            var info = new MessageInfo(message, null, English);
+
+            Assert.Equal("5%2 see Manual", info.GetMessageText(false));
+            Assert.Equal("5%2 see ¡2:Manual¡", info.GetMessageText(true));
         }
 
         [Fact]
@@ -118,6 +130,19 @@ namespace torneTec.Common.MessageHandler.Tests
             Assert.Equal(0, inProc.RefWeight);
             Assert.Same(message, ((IProxyMessageInfoInProc)inProc).Message);
             Assert.Null(ProxyMessageInfoFactory.Create((IMessage)null));
+        }
+
+        [Fact]
+        public void InProcessInfosOfOneMessageIdAreOneKey()
+        {
+            var message = TestMessage.Create(Severity.Info, "text", null);
+            var subMessage = new NewSubMessageProxy(message);
+
+            var proxies = new HashSet<IProxyMessageInfo> { ProxyMessageInfoFactory.Create(message, true), ProxyMessageInfoFactory.Create(subMessage, true) };
+            var infos = new HashSet<IMessageInfo> { MessageDTOAssembler.CreateMessageInfo(message, English, true, false), MessageDTOAssembler.CreateMessageInfo(subMessage, English, true, false) };
+
+            Assert.Single(proxies);
+            Assert.Single(infos);
         }
 
         [Fact]

@@ -107,13 +107,12 @@ namespace torneTec.Common.MessageHandler.Storage {
             public void SetDefaultValue(object destination)
             {
                 object val;
-                // The default is kept as an object and passed through ToString and the same
-                // parser. For example, DefaultValue = 4 on an int member becomes "4" and is parsed
-                // with the loader culture. If that parse fails, the member keeps its current
-                // value.
+                // The default is kept as an object and turned into text and parsed with the loader
+                // culture. For example, DefaultValue = 4 on an int member becomes "4". If that
+                // parse fails, the member keeps its current value.
                 if (this.configAttr.HasDefaultValue)
                 {
-                    if (ParseValue(ValueType, configAttr.DefaultValue.ToString(), out val))
+                    if (ParseValue(ValueType, Convert.ToString(configAttr.DefaultValue, loader.Language), out val))
                     {
                         SetElementValue(destination, val);
                     }
@@ -271,8 +270,16 @@ namespace torneTec.Common.MessageHandler.Storage {
                     }
                     else if (type.IsEnum)
                     {
-                        value = Enum.Parse(type, strVal, true); // HINT: May throw an exception, if parsed value is not valid
-                        return true;
+                        // Enum.Parse throws on a name that is no member; the catch turns that into
+                        // a parse failure.
+                        try
+                        {
+                            value = Enum.Parse(type, strVal, true);
+                            return true;
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
                     }
                 }
                 value = null;

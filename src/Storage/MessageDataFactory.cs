@@ -57,9 +57,9 @@ namespace torneTec.Common.MessageHandler.Storage {
         /// <param name="sibling"></param>
         /// <returns></returns>
         public static IMessageDataStorage Create( MessageInfoCode messageCode, ICollection<IParameterListItem> parameter, string moduleName, string productname, int threadId, DateTime timeStamp, int stackId, int processId, IProxyMessageInfo parent, bool createStub, bool sibling ) {
-            // Thread id, timestamp and stack id come from the caller here instead of being set by
-            // MessageData. This overload cannot carry a data tag.
-            IMessageDataInternal data = CreateData( messageCode, parameter, moduleName, productname, threadId, timeStamp, stackId );
+            // Thread id, timestamp, stack id and process id come from the caller here instead of
+            // being set by MessageData. This overload cannot carry a data tag.
+            IMessageDataInternal data = new MessageData( messageCode, parameter, moduleName, productname, threadId, timeStamp, stackId, processId );
             IMessageDataStorage msg = new MessageDataStorage( data, parent, createStub, sibling );
             return msg;
         }

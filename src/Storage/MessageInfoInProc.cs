@@ -158,7 +158,7 @@ namespace torneTec.Common.MessageHandler.Storage
         /// <returns>Hash code for the current <see cref="MessageInfoInProc"/>.</returns>
         public override int GetHashCode()
         {
-            return this.message.GetHashCode();
+            return this.message.Id.GetHashCode();
         }
         #endregion GetHashCode
 

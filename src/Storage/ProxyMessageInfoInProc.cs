@@ -105,9 +105,8 @@ namespace torneTec.Common.MessageHandler.Storage
         /// <returns>A hash code for the current object.</returns>
         public override int GetHashCode()
         {
-            // Hashing the message object while equality compares Id means two proxies with equal
-            // Ids but different message instances can hash differently.
-            return this.message.GetHashCode();
+            // Hash and equality both use Id, so they stay consistent.
+            return Id.GetHashCode();
         }
         #endregion object overrides
 
