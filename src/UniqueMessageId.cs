@@ -29,13 +29,13 @@ namespace torneTec.Common.MessageHandler
         public UniqueMessageId(ulong code)
         {
             // The upper 32 bits hold the module numbers, the lower 32 bits the message code.
-            uint calculatedCode = (uint) (code >> 32) ;
+            uint head = (uint) (code >> 32) ;
             // The low half is cast to int, so codes at or above 0x80000000 become negative.
             this.messageCode = (int)(code & uint.MaxValue);
             // Bits 32-39 give the main module (0-255) and bits 40-50 the sub module (0-2047); bits
             // 51-63 are dropped. Example: 0x0000_0305_0000_0010 gives code 16, main 5, sub 3.
-            this.mainModuleNumber = (int)(calculatedCode & 0xFF);
-            this.subModuleNumber = (int) ((calculatedCode >> 8) & 0x7FF);
+            this.mainModuleNumber = (int)(head & 0xFF);
+            this.subModuleNumber = (int) ((head >> 8) & 0x7FF);
         }
 
         /// <summary>

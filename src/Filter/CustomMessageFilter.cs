@@ -68,15 +68,15 @@ namespace torneTec.Common.MessageHandler.Filter
 		/// Creates the execution handler.
 		/// </summary>
 		/// <param name="prop">The message property accessor.</param>
-		/// <param name="fiOperator">The operator.</param>
+		/// <param name="filterOperator">The operator.</param>
 		/// <returns>The filter operator.</returns>
-		private Functor<CultureInfo, IMessage, bool> CreateExecutionHandler(MessageFilterProperty prop, MessageFilterOperator fiOperator)
+		private Functor<CultureInfo, IMessage, bool> CreateExecutionHandler(MessageFilterProperty prop, MessageFilterOperator filterOperator)
 		{
 			Functor<CultureInfo, IMessage, bool> exec = null;
 			this.accessor = CreateTargetAccessor(prop);
 			// An operator outside these cases leaves exec null, and ExecuteFilter then throws on
 			// the null delegate.
-			switch (fiOperator)
+			switch (filterOperator)
 			{
 				case MessageFilterOperator.Equals:
 					// The message's value is the left operand, so GreaterThan means the property

@@ -500,15 +500,15 @@ namespace torneTec.Common.MessageHandler.Storage {
             }
             // This stays true only if every element was read and parsed. The loop never stops
             // early, so each member still gets its value or its default.
-            bool valueMissing = true;
+            bool allSet = true;
             foreach (ConfigElementBase confElement in this.configElements)
             {
                 if (!confElement.SetValue(destination))
                 {
-                    valueMissing = false;
+                    allSet = false;
                 }
             }
-            return valueMissing;
+            return allSet;
         }
 
         private void SetDefaultValues(Object destination)
