@@ -76,11 +76,11 @@ namespace torneTec.Common.MessageHandler {
 					try {
 						// The line is the process name, local time in the current culture, the
 						// message and a newline, for example "[app] <time>: text".
-						String tmp = String.Format("{0}{1}: {2}{3}",
+						String line = String.Format("{0}{1}: {2}{3}",
 						     processName, DateTime.Now, message, Environment.NewLine);
 						// Opens, appends and closes on every call, creating the file if it is
 						// missing. Any failure drops the line silently.
-						File.AppendAllText(path, tmp);
+						File.AppendAllText(path, line);
 					} catch {
 						// Do nothing at the moment.
 						// We have no log we could create a message in :-)
@@ -127,8 +127,7 @@ namespace torneTec.Common.MessageHandler {
 				}
 				// With format "Load {0}" and argument "a.xml" this gives "Load a.xml: " followed
 				// by the exception text.
-				String tmp = String.Format(format, args) + ": " + msg;
-				LogTraceMessage(tmp);
+				LogTraceMessage(String.Format(format, args) + ": " + msg);
 			}
 		}
 

@@ -29,7 +29,6 @@ namespace torneTec.Common.MessageHandler
         public static string ReplaceParameterPlaceholder(string unformattedMessageText, IEnumerable<IParameterListItem> parameter, CultureInfo language, bool preserveLinkParameter)
         {
             string retVal;
-            MatchEvaluator evaluator = null;
 
             List<IParameterListItem> parameters;
 
@@ -52,7 +51,7 @@ namespace torneTec.Common.MessageHandler
 
             try
             {
-                retVal = paramPattern.Replace(unformattedMessageText, evaluator ?? (evaluator = delegate(Match m)
+                retVal = paramPattern.Replace(unformattedMessageText, delegate(Match m)
                     {
                         // The leading % is removed before parsing; a very long digit run overflows
                         // int.Parse and throws OverflowException, which the catch below does not
@@ -93,7 +92,7 @@ namespace torneTec.Common.MessageHandler
                         }
 
                         return propertyValue;
-                    }));
+                    });
             }
             catch (ArgumentException)
             {

@@ -194,7 +194,6 @@ namespace torneTec.Common.MessageHandler
         {            
             // Declared outside the try so the searcher can be disposed after the outer catch.
             ManagementObjectSearcher objSearcher = null;
-            ObjectQuery objQuery = null;
             
             try
             {
@@ -207,10 +206,9 @@ namespace torneTec.Common.MessageHandler
                 }
                 catch {}
                 
-                objQuery = new ObjectQuery("SELECT numberofprocessors, totalphysicalmemory FROM Win32_ComputerSystem");
                 objSearcher = new ManagementObjectSearcher();
                 objSearcher.Scope.Path.NamespacePath = "\\root\\cimv2";
-                objSearcher.Query = objQuery;
+                objSearcher.Query = new ObjectQuery("SELECT numberofprocessors, totalphysicalmemory FROM Win32_ComputerSystem");
 
                 try
                 {                    

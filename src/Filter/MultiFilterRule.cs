@@ -33,7 +33,7 @@ namespace torneTec.Common.MessageHandler.Filter {
         /// <param name="ruleOperator">The rule operator.</param>
         /// <param name="rules">The rules.</param>
         public MultiFilterRule(MultiFilterRuleOperator ruleOperator, params IFilterRule[] rules)
-            : this((IEnumerable<IFilterRule>)rules, ruleOperator)
+            : this(rules, ruleOperator)
         {
         }
 

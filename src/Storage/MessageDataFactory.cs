@@ -37,8 +37,7 @@ namespace torneTec.Common.MessageHandler.Storage {
             // The data part is built first and then wrapped together with parent, stub and sibling
             // flags into the storage object.
             IMessageDataInternal data = CreateData( messageCode, parameter, moduleName, productname, dataTag);
-            IMessageDataStorage msg = new MessageDataStorage( data, parent, createStub, sibling );
-            return msg;
+            return new MessageDataStorage( data, parent, createStub, sibling );
         }
 
         /// <summary>
@@ -60,8 +59,7 @@ namespace torneTec.Common.MessageHandler.Storage {
             // Thread id, timestamp, stack id and process id come from the caller here instead of
             // being set by MessageData. This overload cannot carry a data tag.
             IMessageDataInternal data = new MessageData( messageCode, parameter, moduleName, productname, threadId, timeStamp, stackId, processId );
-            IMessageDataStorage msg = new MessageDataStorage( data, parent, createStub, sibling );
-            return msg;
+            return new MessageDataStorage( data, parent, createStub, sibling );
         }
 
         /// <summary>
@@ -75,8 +73,7 @@ namespace torneTec.Common.MessageHandler.Storage {
             // Raw messages use message code 0, no parameters, an empty module name and no tag. The
             // text itself is stored by RawMessageDataStorage.
             IMessageDataInternal data = CreateData( new MessageInfoCode(0), null, String.Empty, productName, null );
-            IRawMessageDataStorage msg = new RawMessageDataStorage( messageText, data, language );
-            return msg;
+            return new RawMessageDataStorage( messageText, data, language );
         }
 
         /// <summary>
@@ -89,8 +86,7 @@ namespace torneTec.Common.MessageHandler.Storage {
         public static IMessageDataStorage CreateVirtual() {
             // A virtual message has code 0, no parameters, empty names and no parent. createStub
             // is true and sibling is false, so it can serve as a chain anchor.
-            IMessageDataStorage msg = Create( new MessageInfoCode(0), null, String.Empty, String.Empty, null, true, false, null );
-            return msg;
+            return Create( new MessageInfoCode(0), null, String.Empty, String.Empty, null, true, false, null );
         }
 
         /// <summary>
@@ -117,8 +113,7 @@ namespace torneTec.Common.MessageHandler.Storage {
         /// <param name="stackId"></param>
         /// <returns></returns>
         public static IMessageDataInternal CreateData( MessageInfoCode messageCode, ICollection<IParameterListItem> parameter, string moduleName, string productname, int threadId, DateTime timeStamp, int stackId ) {
-            IMessageDataInternal data = new MessageData( messageCode, parameter, moduleName, productname, threadId, timeStamp, stackId );
-            return data;
+            return new MessageData( messageCode, parameter, moduleName, productname, threadId, timeStamp, stackId );
         }
 
         /// <summary>
@@ -132,8 +127,7 @@ namespace torneTec.Common.MessageHandler.Storage {
         /// <returns></returns>
         public static IMessageDataInternal CreateData( MessageInfoCode messageCode, ICollection<IParameterListItem> parameter, string moduleName, string productname, IMessageDataTag dataTag) {
             // The tag is set through the object initializer, after the constructor has run.
-            IMessageDataInternal data = new MessageData( messageCode, parameter, moduleName, productname ) { Tag = dataTag };
-            return data;
+            return new MessageData( messageCode, parameter, moduleName, productname ) { Tag = dataTag };
         }
         #endregion
     }
