@@ -89,7 +89,7 @@ namespace torneTec.Common.MessageHandler
         ///  <appSettings>
         ///    <!-- the message weight use to clone a message.
         ///    When object owner create a stub, the original number will be reduced by this number.-->
-        ///    <add key="MessageRefWeight" value="4" />
+        ///    <add key="DefaultMessageRefWeight" value="4" />
         ///    </appSettings>
         /// ]]>
         /// </remarks>
