@@ -54,9 +54,10 @@ namespace torneTec.Common.MessageHandler {
 			: base(enabled, name, filter) {
 			this.path = path;
 			// Only a constructor path gets its directory created; the LogPath setter creates
-			// nothing. A bare file name has no directory part to create.
-			if (path != null && !String.IsNullOrEmpty(Path.GetDirectoryName(path))) {
-				Directory.CreateDirectory(Path.GetDirectoryName(path));
+			// nothing. A null path and a bare file name have no directory part to create.
+			String directory = Path.GetDirectoryName(path);
+			if (!String.IsNullOrEmpty(directory)) {
+				Directory.CreateDirectory(directory);
 			}
 		}
 
